@@ -186,7 +186,7 @@ namespace CS_Asset_Check_MC3100_WCF {
             this.LblStatus.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
             this.LblStatus.Location = new System.Drawing.Point(67, 50);
             this.LblStatus.Name = "LblStatus";
-            this.LblStatus.Size = new System.Drawing.Size(205, 16);
+            this.LblStatus.Size = new System.Drawing.Size(250, 18);
             this.LblStatus.Text = "Found in Wrong Department";
             this.LblStatus.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             //

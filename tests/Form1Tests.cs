@@ -217,6 +217,8 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
                 Assert.Equal("*", asset.Rows[0]["CHECK_FLAG"]);
 
                 // Another checker submits ACC-0002 after it was scanned here: the service refuses.
+                // The first file goes, since a save in the same second takes the same name.
+                File.Delete(form.SaveFileDialog1.FileName);
                 ui.Messages.Clear();
                 form.CboDepartment.SelectedValue = "ACC";
                 Assert.Equal("2", form.LblCount.Text);

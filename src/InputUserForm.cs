@@ -19,8 +19,6 @@ namespace CS_Asset_Check_MC3100_WCF {
 
         public InputUserForm()
         {
-            this.Load += new System.EventHandler(this.InputUserForm_Load);
-
             //This call is required by the Windows Form Designer.
             this.InitializeComponent();
         }
@@ -72,6 +70,7 @@ namespace CS_Asset_Check_MC3100_WCF {
             //
             //BtnCancel
             //
+            this.BtnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.BtnCancel.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
             this.BtnCancel.Location = new System.Drawing.Point(170, 40);
             this.BtnCancel.Name = "BtnCancel";
@@ -131,22 +130,10 @@ namespace CS_Asset_Check_MC3100_WCF {
             get { return _BtnCancel; }
             [System.Diagnostics.DebuggerNonUserCode()]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            set {
-                System.EventHandler h = new System.EventHandler(this.BtnCancel_Click);
-                if (_BtnCancel != null) { _BtnCancel.Click -= h; }
-                _BtnCancel = value;
-                if (_BtnCancel != null) { _BtnCancel.Click += h; }
-            }
+            set { _BtnCancel = value; }
         }
 
         #endregion
-
-        //Event     : Load Form (Clear User ID)
-        private void InputUserForm_Load(object sender, System.EventArgs e)
-        {
-            this.TbxUserID.Text = "";
-            this.TbxUserID.Focus();
-        }
 
         //Button (BtnOK) : Check User ID in Form1.UserList, keep it in Form1, then show the Please Wait Form.
         private void BtnOK_Click(object sender, System.EventArgs e)
@@ -166,12 +153,6 @@ namespace CS_Asset_Check_MC3100_WCF {
             My.MyProject.Forms.WaitDialog.Show();
             My.MyProject.Forms.WaitDialog.Refresh();
             this.DialogResult = DialogResult.OK;
-        }
-
-        //Button (BtnCancel) : Cancel closes the program.
-        private void BtnCancel_Click(object sender, System.EventArgs e)
-        {
-            this.DialogResult = DialogResult.Cancel;
         }
     }
 }

@@ -91,6 +91,7 @@ namespace CS_Asset_Check_MC3100_WCF {
             //
             //BtnCancel
             //
+            this.BtnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.BtnCancel.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
             this.BtnCancel.Location = new System.Drawing.Point(170, 68);
             this.BtnCancel.Name = "BtnCancel";
@@ -168,12 +169,7 @@ namespace CS_Asset_Check_MC3100_WCF {
             get { return _BtnCancel; }
             [System.Diagnostics.DebuggerNonUserCode()]
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            set {
-                System.EventHandler h = new System.EventHandler(this.BtnCancel_Click);
-                if (_BtnCancel != null) { _BtnCancel.Click -= h; }
-                _BtnCancel = value;
-                if (_BtnCancel != null) { _BtnCancel.Click += h; }
-            }
+            set { _BtnCancel = value; }
         }
 
         #endregion
@@ -183,7 +179,6 @@ namespace CS_Asset_Check_MC3100_WCF {
         {
             this.TbxServer.Text = My.MyProject.Forms.Form1.DBServer;
             this.TbxDBName.Text = My.MyProject.Forms.Form1.DBName;
-            this.TbxServer.Focus();
         }
 
         //Button (BtnOK) : Keep Server and Database in Form1, then show the Please Wait Form.
@@ -195,12 +190,6 @@ namespace CS_Asset_Check_MC3100_WCF {
             My.MyProject.Forms.WaitDialog.Show();
             My.MyProject.Forms.WaitDialog.Refresh();
             this.DialogResult = DialogResult.OK;
-        }
-
-        //Button (BtnCancel) : Cancel closes the program.
-        private void BtnCancel_Click(object sender, System.EventArgs e)
-        {
-            this.DialogResult = DialogResult.Cancel;
         }
     }
 }

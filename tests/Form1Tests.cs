@@ -57,7 +57,7 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
                 Assert.True(form.IsDisposed);
             });
             Ui.Run(ui => {
-                ui.Answer(f => { var s = (SelectServerForm)f; s.TbxServer.Text = ui.Server; s.BtnOK.PerformClick(); });
+                ui.ChooseServer();
                 ui.Answer(f => ((InputUserForm)f).BtnCancel.PerformClick());
                 Form1 form = My.MyProject.Forms.Form1;
                 form.Show();
@@ -71,7 +71,7 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
         public void SignInRefusesAnEmptyOrUnknownIdAndShowsTheChecker()
         {
             Ui.Run(ui => {
-                ui.Answer(f => { var s = (SelectServerForm)f; s.TbxServer.Text = ui.Server; s.BtnOK.PerformClick(); });
+                ui.ChooseServer();
                 ui.Answer(f => {
                     var u = (InputUserForm)f;
                     u.TbxUserID.Text = "";
@@ -166,8 +166,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
         [Fact]
         public void SaveWritesTheRecordedScansWithTheirSchema()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "asset-save-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
             Ui.Run(ui => {
                 Form1 form = ui.Start();
                 ui.Reply();
@@ -177,7 +175,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
                 Ui.Scan(form, "ACC-0002");
                 Ui.Scan(form, "HR-0001");
                 string offered = null;
-                form.SaveFileDialog1.InitialDirectory = folder;
                 ui.Answer(f => { offered = form.SaveFileDialog1.FileName; Ui.Click(f, "Save"); }).Reply();
                 form.BtnSave.PerformClick();
 
@@ -185,24 +182,20 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
                 Assert.Matches(new Regex("^Asset-WELLGROW-" + DateTime.Now.ToString("yyyyMMdd") + @"-\d{1,6}\.xml$"), offered);
                 Assert.True(form.BtnSubmit.Enabled);
                 DataTable read = new DataTable();
-                read.ReadXml(Path.Combine(folder, offered));
+                read.ReadXml(Path.Combine(ui.Folder, offered));
                 Assert.Equal("CS_ASSET", read.TableName);
                 Assert.Equal(new[] { "ACC-0002", "HR-0001" }, Codes(read));
                 Assert.Equal(11, read.Columns.Count);
                 Assert.Equal("ASSET_CODE", read.PrimaryKey.Single().ColumnName);
             });
-            Directory.Delete(folder, true);
         }
 
         // Job 7
         [Fact]
         public void SubmitSendsTheScansAndClearsOnlyWhenTheServiceAccepts()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "asset-submit-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
             Ui.Run(ui => {
                 Form1 form = ui.Start("U002");
-                form.SaveFileDialog1.InitialDirectory = folder;
                 form.CboDepartment.SelectedValue = "ACC";
                 Ui.Scan(form, "ACC-0001");
                 ui.Answer(f => Ui.Click(f, "Save")).Reply();
@@ -234,7 +227,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
                 Assert.Equal(new[] { "ACC-0002" }, Codes(Ui.Table(form, "DT_Save")));
                 Assert.True(form.BtnSubmit.Enabled);
             });
-            Directory.Delete(folder, true);
         }
 
         // Job 8

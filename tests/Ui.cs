@@ -24,6 +24,7 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
     {
         public readonly List<string> Messages = new List<string>();
         public string Server;
+        public readonly string Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "asset-check-" + Guid.NewGuid().ToString("N"));
         public ServiceHost Host;
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
@@ -52,6 +53,7 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
                 Ui ui = new Ui();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
                 try {
+                    System.IO.Directory.CreateDirectory(ui.Folder);
                     TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
                     probe.Start();
                     int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -72,6 +74,7 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
                     form.Dispose();
                     timer.Dispose();
                     if (ui.Host != null) ui.Host.Close();
+                    if (System.IO.Directory.Exists(ui.Folder)) System.IO.Directory.Delete(ui.Folder, true);
                     done.Set();
                 }
             });
@@ -98,12 +101,19 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Starts the program as Main does, answering the server and user dialogs.
+        // The server dialog is answered with the service stand-in's address.
+        public Ui ChooseServer()
+        {
+            return this.Answer(f => { var s = (SelectServerForm)f; s.TbxServer.Text = this.Server; s.BtnOK.PerformClick(); });
+        }
+
+        // Starts the program as Main does, answering the server and user dialogs. Saves go to
+        // Folder.
         public Form1 Start(string user = "U001")
         {
-            this.Answer(f => { var s = (SelectServerForm)f; s.TbxServer.Text = this.Server; s.BtnOK.PerformClick(); });
-            this.Answer(f => { var u = (InputUserForm)f; u.TbxUserID.Text = user; u.BtnOK.PerformClick(); });
+            this.ChooseServer().Answer(f => { var u = (InputUserForm)f; u.TbxUserID.Text = user; u.BtnOK.PerformClick(); });
             Form1 form = My.MyProject.Forms.Form1;
+            form.SaveFileDialog1.InitialDirectory = this.Folder;
             form.Show();
             return form;
         }

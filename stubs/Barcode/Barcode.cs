@@ -64,7 +64,7 @@ namespace Barcode
                 if (value && this.reader == null) {
                     // Reads are handed to the thread that switched the scanner on.
                     this.uiContext = SynchronizationContext.Current ?? new SynchronizationContext();
-                    this.reader = new Thread(this.ReadInput) { IsBackground = true, Name = "Barcode stdin" };
+                    this.reader = new Thread(this.ReadInput) { IsBackground = true };
                     this.reader.Start();
                 }
             }

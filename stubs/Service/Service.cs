@@ -20,7 +20,7 @@ namespace CSWCFServiceStub
         [OperationContract] bool ASS_CH_Submit(DataTable dt, string userId, ref string returnmsg);
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single, UseSynchronizationContext = false)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, UseSynchronizationContext = false)]
     public class CS_WCF_Service : ICS_WCF_Service
     {
         private static readonly string[] AssetColumns = { "ASSET_CODE", "ASSET_GROUP_DESC", "QTY", "PRICE", "BUY_DATE", "LIFE", "EXPIRE_DATE", "CHECK_FLAG" };
@@ -35,7 +35,7 @@ namespace CSWCFServiceStub
         public static ServiceHost Open(int port, string dataFile)
         {
             ServiceHost host = new ServiceHost(new CS_WCF_Service(dataFile), new Uri("http://localhost:" + port + "/CS WCF Service/CS WCF Service.svc"));
-            host.AddServiceEndpoint(typeof(ICS_WCF_Service), new BasicHttpBinding { MaxReceivedMessageSize = 1 << 24 }, "");
+            host.AddServiceEndpoint(typeof(ICS_WCF_Service), new BasicHttpBinding(), "");
             host.Open();
             return host;
         }

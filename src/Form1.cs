@@ -192,7 +192,7 @@ namespace CS_Asset_Check_MC3100_WCF {
             //
             //SaveFileDialog1
             //
-            this.SaveFileDialog1.Filter = "*.xml|XML File";
+            this.SaveFileDialog1.Filter = "XML File|*.xml";
             //
             //Label3
             //
@@ -1016,11 +1016,11 @@ namespace CS_Asset_Check_MC3100_WCF {
                     try {
 
                         //export to xml file.
-                        XmlTextWriter xmlDBExport = new XmlTextWriter(new FileStream(this.SaveFileDialog1.FileName, FileMode.Create), Encoding.Unicode);
-                        // Writing the schema alongside the data keeps the table name, columns and
-                        // key when the file is read back into a DataTable.
-                        this.DT_Save.WriteXml(xmlDBExport, XmlWriteMode.WriteSchema);
-                        xmlDBExport.Close();
+                        using (XmlTextWriter xmlDBExport = new XmlTextWriter(new FileStream(this.SaveFileDialog1.FileName, FileMode.Create), Encoding.Unicode)) {
+                            // Writing the schema alongside the data keeps the table name, columns and
+                            // key when the file is read back into a DataTable.
+                            this.DT_Save.WriteXml(xmlDBExport, XmlWriteMode.WriteSchema);
+                        }
 
                         Interaction.MsgBox("Save File Completed");
                         // Submit becomes available only after a successful save. ClearControl

@@ -821,7 +821,7 @@ namespace CS_Asset_Check_MC3100_WCF {
         {
             // This is the number of assets still expected in the selected department and not yet
             // scanned.
-            this.LblCount.Text = Conversions.ToString(this.DT_ScanningAsset.Rows.Count);
+            this.LblCount.Text = this.DT_ScanningAsset.Rows.Count.ToString();
         }
 
         //Function  : Close Form > Dispose
@@ -895,7 +895,7 @@ namespace CS_Asset_Check_MC3100_WCF {
             // Scans are rejected until a department is chosen, since classification needs that
             // department's asset list. The comparison is on Text, so the blank first entry counts
             // as no selection.
-            if (Operators.CompareString(this.CboDepartment.Text, "", false) == 0) {
+            if (this.CboDepartment.Text == "") {
                 Interaction.MsgBox("Please Select Department.");
                 return;
             }
@@ -920,7 +920,7 @@ namespace CS_Asset_Check_MC3100_WCF {
                         dr_asset = dt_asset.Rows[0];
                         // A CHECK_FLAG of "*" returns early, so the asset is neither recorded nor
                         // removed from the remaining list.
-                        if (Operators.CompareString(dr_asset["CHECK_FLAG"].ToString(), "*", false) == 0) {
+                        if (dr_asset["CHECK_FLAG"].ToString() == "*") {
                             this.SetStatus("Already Checked");
                             return;
                         }
@@ -1051,7 +1051,7 @@ namespace CS_Asset_Check_MC3100_WCF {
             // ready. While GetDepartment has Tag set to "LOADING", this handler only clears the
             // tables and skips the web call. The index check skips the call when nothing is
             // selected.
-            if (this.CboDepartment.SelectedIndex != -1 & Conversions.ToBoolean(Operators.CompareObjectNotEqual(this.CboDepartment.Tag, "LOADING", false))) {
+            if (this.CboDepartment.SelectedIndex != -1 && !Equals(this.CboDepartment.Tag, "LOADING")) {
                 try {
 
                     DataColumn[] PrimaryKey = new DataColumn[1];

@@ -662,21 +662,21 @@ namespace CS_Asset_Check_MC3100_WCF {
         //Return    : False/True(Completed)
         private bool Submit()
         {
-            bool functionReturnValue = false;
+            bool submitted = false;
             try {
 
                 string returnmsg = "";
                 // On failure the service reports its reason through returnmsg, which is shown to
                 // the user. On an exception the result stays false, so the caller keeps the data.
-                functionReturnValue = this.WCFclient.ASS_CH_Submit(this.DT_Save, this.UserID, ref returnmsg);
-                if (!functionReturnValue) {
+                submitted = this.WCFclient.ASS_CH_Submit(this.DT_Save, this.UserID, ref returnmsg);
+                if (!submitted) {
                     Interaction.MsgBox(returnmsg);
                 }
             } catch (Exception ex) {
                 Interaction.MsgBox(ex.Message);
             }
 
-            return functionReturnValue;
+            return submitted;
         }
 
         //Function  : Get User List to Compare UserID
@@ -684,8 +684,7 @@ namespace CS_Asset_Check_MC3100_WCF {
         {
             try {
 
-                DataTable dt_user = new DataTable();
-                dt_user = this.WCFclient.GetUser();
+                DataTable dt_user = this.WCFclient.GetUser();
                 // IDs are appended and the list is never cleared, so calling this again would add
                 // duplicates.
                 foreach (DataRow dr in dt_user.Rows) {
@@ -909,10 +908,9 @@ namespace CS_Asset_Check_MC3100_WCF {
                     this.TbxScanData.Text = str_data;
                     DataRow dr_scan;
 
-                    DataTable dt_asset = new DataTable();
                     DataRow dr_asset = null;
 
-                    dt_asset = this.WCFclient.ASS_CH_GetAssetByAssetCode(str_data);
+                    DataTable dt_asset = this.WCFclient.ASS_CH_GetAssetByAssetCode(str_data);
 
                     // The service finds no row for an unregistered code. Such a scan is only shown
                     // as a status and is never saved.

@@ -224,7 +224,7 @@ namespace CS_Asset_Check_MC3100_WCF {
             //DataGrid1
             //
             this.DataGrid1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.DataGrid1.BackgroundColor = System.Drawing.Color.FromArgb(128, 128, 128);
+            this.DataGrid1.BackgroundColor = System.Drawing.Color.Gray;
             this.DataGrid1.Location = new System.Drawing.Point(5, 70);
             this.DataGrid1.Name = "DataGrid1";
             this.DataGrid1.RowHeadersVisible = false;
@@ -811,7 +811,7 @@ namespace CS_Asset_Check_MC3100_WCF {
                 this.LblStatus.BackColor = System.Drawing.Color.Yellow;
             
             } else if (code == "") {
-                this.LblStatus.BackColor = System.Drawing.Color.FromArgb(192, 192, 192);
+                this.LblStatus.BackColor = System.Drawing.Color.Silver;
             }
         }
 

@@ -23,7 +23,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             return table;
         }
 
-        // Job 1
         [Fact]
         public void StartConnectsToTheChosenServerAndLoadsTheUsers()
         {
@@ -46,7 +45,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Jobs 1 and 2: Cancel in either dialog ends the program.
         [Fact]
         public void CancelInEitherDialogClosesTheProgram()
         {
@@ -66,7 +64,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Job 2
         [Fact]
         public void SignInRefusesAnEmptyOrUnknownIdAndShowsTheChecker()
         {
@@ -93,7 +90,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Job 3
         [Fact]
         public void ChoosingADepartmentLoadsItsUncheckedAssets()
         {
@@ -111,7 +107,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Job 4
         [Fact]
         public void EachScanIsClassified()
         {
@@ -137,7 +132,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Job 5
         [Fact]
         public void ClearAsksFirstThenEmptiesTheForm()
         {
@@ -162,7 +156,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Job 6
         [Fact]
         public void SaveWritesTheRecordedScansWithTheirSchema()
         {
@@ -190,7 +183,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Job 7
         [Fact]
         public void SubmitSendsTheScansAndClearsOnlyWhenTheServiceAccepts()
         {
@@ -229,7 +221,6 @@ namespace CS_Asset_Check_MC3100_WCF.Tests
             });
         }
 
-        // Job 8
         [Fact]
         public void ClosingSwitchesTheScannerOffAndDisposesTheHelperForms()
         {
